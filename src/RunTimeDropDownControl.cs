@@ -33,6 +33,7 @@ namespace RunTimeControls
         {
             if (loading) return;
 
+            valueChanged = true;
             if (this.ValueChanged != null)
                 this.ValueChanged(this, EventArgs.Empty);
         }
@@ -41,6 +42,7 @@ namespace RunTimeControls
         {
             if (loading) return;
 
+            valueChanged = true;
             if (this.ValueChanged != null)
                 this.ValueChanged(this, EventArgs.Empty);
         }
@@ -49,7 +51,7 @@ namespace RunTimeControls
 
         private DataSourceProperties dataSourceFilter = null;
         /// <summary>
-        /// Never set to true in this class, so HasValueChanged always returns false.
+        /// Set by a user edit; values filled in while Loading leave it false.
         /// </summary>
         private bool valueChanged = false;
 
@@ -157,8 +159,10 @@ namespace RunTimeControls
         /// <returns></returns>
         public String GetDataMember()
         {
-            // Unlike the text box version, there is no null check here, so a control without a
-            // filter throws instead of returning null.
+            // A control without a filter has no bound column, and null is returned instead of
+            // throwing.
+            if (DataSourceFilter == null) return null;
+
             DataSourceProperties.TBL_LabelPropertiesRow _currentRow = (DataSourceProperties.TBL_LabelPropertiesRow)this.DataSourceFilter.TBL_LabelProperties.Rows[0];
             return _currentRow.DATA_COLUMN_NAME.Trim();
         }
