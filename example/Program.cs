@@ -85,10 +85,11 @@ namespace Example
             panel.Controls.CopyTo(elements, 1);
             foreach (IRunTimeControl element in elements)
             {
-                if (element.GetDataMember() != null)
+                string column = element.GetDataMember();
+                if (column != null)
                 {
                     object value = element.GetValue();
-                    line += " " + element.GetDataMember() + "=" + (value == DBNull.Value ? "NULL" : value);
+                    line += " " + column + "=" + (value == DBNull.Value ? "NULL" : value);
                 }
             }
             return line.Trim();
