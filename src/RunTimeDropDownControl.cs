@@ -143,8 +143,10 @@ namespace RunTimeControls
             else
                 innerValue = Text;
 
-            // Needs a non-null DataSourceFilter with at least one TBL_LabelProperties row,
-            // otherwise this throws; only the first row is read.
+            // Without a DataSourceFilter the value comes back as it is; with one, only its first
+            // TBL_LabelProperties row is read.
+            if (this.DataSourceFilter == null) return innerValue;
+
             DataSourceProperties.TBL_LabelPropertiesRow _currentRow = (DataSourceProperties.TBL_LabelPropertiesRow)this.DataSourceFilter.TBL_LabelProperties.Rows[0];
 
             // With prefix "N", value "5" and suffix "kg" the result is "N5kg"; the value is always

@@ -109,7 +109,10 @@ namespace RunTimeControls
 
         public object GetValue()
         {
-            // Needs a non-null DataSourceFilter with at least one row; only the first row is read.
+            // Without a DataSourceFilter there is no prefix or suffix; with one, only its first row
+            // is read.
+            if (this.DataSourceFilter == null) return this.IsEmpty() ? DBNull.Value : (object)this.Text;
+
             DataSourceProperties.TBL_LabelPropertiesRow _currentRow = (DataSourceProperties.TBL_LabelPropertiesRow)this.DataSourceFilter.TBL_LabelProperties.Rows[0];
 
             // An empty box still gets its prefix and suffix, so with prefix "N" the result is "N",

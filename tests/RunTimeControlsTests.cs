@@ -44,6 +44,7 @@ namespace RunTimeControls.Tests
             box.Loading = true;
             box.Text = "  ";
             Assert.Equal(0, raised);
+            Assert.Equal(DBNull.Value, box.GetValue());
 
             box.DataSourceFilter = Filter("WEIGHT", "N", "kg");
             Assert.Equal("Nkg", box.GetValue());
@@ -92,8 +93,9 @@ namespace RunTimeControls.Tests
             Assert.Null(dropDown.GetDataMember());
 
             dropDown.Items.Add("Red");
-            dropDown.DataSourceFilter = Filter("COLOR", "<", ">");
             dropDown.Text = "Blue";
+            Assert.Equal("Blue", dropDown.GetValue());
+            dropDown.DataSourceFilter = Filter("COLOR", "<", ">");
             Assert.Equal("<Blue>", dropDown.GetValue());
         }
 
