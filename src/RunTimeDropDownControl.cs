@@ -102,16 +102,16 @@ namespace RunTimeControls
             }
         }
 
+        private DataSourceProperties dataSourceFilterForValues = null;
         /// <summary>
-        /// Shares its backing field with DataSourceFilter, so setting either one replaces the
-        /// other.
+        /// Has its own backing field, so it leaves DataSourceFilter, the bound column, as it is.
         /// </summary>
         public DataSourceProperties DataSourceFilterForValues
         {
-            get { return dataSourceFilter; }
+            get { return dataSourceFilterForValues; }
             set
             {
-                dataSourceFilter = value;
+                dataSourceFilterForValues = value;
                 if (value == null)
                 {
                     DataSource = Common.Enums.DataSources.None;
