@@ -151,8 +151,7 @@ namespace RunTimeControls
 
             // With prefix "N", value "5" and suffix "kg" the result is "N5kg"; the value is always
             // a string, never DBNull.
-            string retValue = _currentRow.PREFIX_VALUE + innerValue + _currentRow.SUFFIX_VALUE;
-            return retValue;
+            return _currentRow.PREFIX_VALUE + innerValue + _currentRow.SUFFIX_VALUE;
         }
 
         /// <summary>
