@@ -124,11 +124,11 @@ namespace RunTimeControls
             }
         }
 
-        string[] innerItems = null;
+        string[] customItems = null;
         public string[] CustomItems
         {
-            get { return innerItems; }
-            set { innerItems = value; }
+            get { return customItems; }
+            set { customItems = value; }
         }
 
         /// <summary>
